@@ -394,9 +394,9 @@ namespace 资源采集
             StreamWriter fsTxt = null;
             StreamWriter fsDoc = null;
             StreamWriter fshtml = null;
-            if ((Module1.positive & 1u) == 0u)
+            if ((Module1.fileIdInitFlags & 1u) == 0u)
             {
-                Module1.positive |= 1u;
+                Module1.fileIdInitFlags |= 1u;
                 bool initialized = false;
                 try
                 {
@@ -408,7 +408,7 @@ namespace 资源采集
                 {
                     if (!initialized)
                     {
-                        Module1.positive &= ~1u;
+                        Module1.fileIdInitFlags &= ~1u;
                     }
                 }
 
