@@ -391,9 +391,6 @@ namespace 资源采集
             StreamWriter writer = null;
             string fileCount =null;
 
-            StreamWriter fsTxt = null;
-            StreamWriter fsDoc = null;
-            StreamWriter fshtml = null;
             if ((Module1.fileIdInitFlags & 1u) == 0u)
             {
                 Module1.fileIdInitFlags |= 1u;
@@ -421,17 +418,17 @@ namespace 资源采集
                 if (file_choose.SelectedItem == (object)".txt")
                 {
                     FILE_name = textBox2.Text + fileCount + ".txt";
-                    writer = fsTxt = new StreamWriter(FILE_name, true);
+                    writer = new StreamWriter(FILE_name, true);
                 }
                 else if (file_choose.SelectedItem == (object)".doc")
                 {
                     FILE_name = textBox2.Text + fileCount + ".doc";
-                    writer = fsDoc = new StreamWriter(FILE_name, true);
+                    writer = new StreamWriter(FILE_name, true);
                 }
                 else
                 {
                     FILE_name = textBox2.Text + fileCount + ".html";
-                    writer = fshtml = new StreamWriter(FILE_name, true);
+                    writer = new StreamWriter(FILE_name, true);
                 }
 
                 writer.Write(getHtml(textBox1.Text));    //全部写入
