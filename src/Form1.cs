@@ -394,21 +394,8 @@ namespace 资源采集
             if ((Module1.fileIdInitFlags & 1u) == 0u)
             {
                 Module1.fileIdInitFlags |= 1u;
-                bool initialized = false;
-                try
-                {
-                    //设置文件的序号
-                    Module1.fileId = 0;
-                    initialized = true;
-                }
-                finally
-                {
-                    if (!initialized)
-                    {
-                        Module1.fileIdInitFlags &= ~1u;
-                    }
-                }
-
+                //设置文件的序号
+                Module1.fileId = 0;
             }
             timer(0, 2000, 2000, 1);
             if (textBox2.Text != "" && listBox1.Items.Count != 0)
