@@ -30,7 +30,7 @@ namespace 资源采集
         private System.Windows.Forms.DataGridViewTextBoxColumn Column_期号;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column_time;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column_number;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Column_monkey;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column_money;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column_day;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ListBox listBox3;
@@ -62,7 +62,7 @@ namespace 资源采集
             this.Column_期号 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column_time = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column_number = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Column_monkey = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Column_money = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column_day = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.butt_begin = new System.Windows.Forms.Button();
             this.listBox1 = new System.Windows.Forms.ListBox();
@@ -100,7 +100,7 @@ namespace 资源采集
             this.Column_期号,
             this.Column_time,
             this.Column_number,
-            this.Column_monkey,
+            this.Column_money,
             this.Column_day});
             this.dataGridView1.Location = new System.Drawing.Point(2, 2);
             this.dataGridView1.Name = "dataGridView1";
@@ -145,10 +145,10 @@ namespace 资源采集
             this.Column_number.Name = "Column_number";
             this.Column_number.Width = 200;
             // 
-            // Column_monkey
+            // Column_money
             // 
-            this.Column_monkey.HeaderText = "奖池滚存";
-            this.Column_monkey.Name = "Column_monkey";
+            this.Column_money.HeaderText = "奖池滚存";
+            this.Column_money.Name = "Column_money";
             // 
             // Column_day
             // 
